@@ -9,7 +9,7 @@ using System.Web;
 namespace DomainDataSourceExample.Web
 {
     /// <summary>
-    /// Hosts the site: NorthwindService's GetCustomers query and the files beside this program.
+    /// Hosts the site: NorthwindService's GetCustomers query and the files in the wwwroot folder beside this program.
     /// </summary>
     public static class Program
     {
@@ -20,6 +20,7 @@ namespace DomainDataSourceExample.Web
             string address = args.Length > 0 ? args[0] : "http://localhost:8080/";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(address);
+            listener.IgnoreWriteExceptions = true;
             listener.Start();
             int basePathLength = new Uri(address).AbsolutePath.Length;
             new Thread(() =>
@@ -27,7 +28,15 @@ namespace DomainDataSourceExample.Web
                 while (true)
                 {
                     HttpListenerContext context = listener.GetContext();
-                    Answer(context.Request.Url.AbsolutePath.Substring(basePathLength), context.Response);
+                    try
+                    {
+                        Answer(context.Request.Url.AbsolutePath.Substring(basePathLength), context.Response);
+                    }
+                    catch (Exception)
+                    {
+                        context.Response.StatusCode = 500;
+                        context.Response.Close();
+                    }
                 }
             }) { IsBackground = true }.Start();
 
@@ -37,13 +46,14 @@ namespace DomainDataSourceExample.Web
 
         private static void Answer(string path, HttpListenerResponse response)
         {
-            string file = AppDomain.CurrentDomain.BaseDirectory + path;
+            string root = AppDomain.CurrentDomain.BaseDirectory + "wwwroot" + Path.DirectorySeparatorChar;
+            string file = Path.GetFullPath(root + path);
             if (path == GetCustomersPath)
             {
                 response.ContentType = "application/xml";
                 new DataContractSerializer(typeof(List<Customer>)).WriteObject(response.OutputStream, new NorthwindService().GetCustomers());
             }
-            else if (File.Exists(file))
+            else if (file.StartsWith(root, StringComparison.Ordinal) && File.Exists(file))
             {
                 response.ContentType = MimeMapping.GetMimeMapping(file);
                 using (FileStream stream = File.OpenRead(file))

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.IO;
 using System.Linq;
 using System.Net;
 using DomainDataSourceExample.Web;
@@ -18,10 +19,23 @@ namespace DomainDataSourceExample.Tests
         }
 
         [Fact]
-        public void GetCustomersAnswersTheDataFilesCustomers()
+        public void GetCustomersAnswersTheDataFilesCustomersAndFailsWithoutThem()
         {
+            string getCustomers = site.Address + Service + "/GetCustomers";
             Assert.NotEmpty(site.DataFileCustomers);
-            Assert.Equal(site.DataFileCustomers, WebSite.CustomersIn(site.Address + Service + "/GetCustomers"));
+            Assert.Equal(site.DataFileCustomers, WebSite.CustomersIn(getCustomers));
+
+            File.Move(site.DataFile, site.DataFile + ".moved");
+            try
+            {
+                WebException failed = Assert.Throws<WebException>(() => WebSite.CustomersIn(getCustomers));
+                Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)failed.Response).StatusCode);
+            }
+            finally
+            {
+                File.Move(site.DataFile + ".moved", site.DataFile);
+            }
+            Assert.Equal(site.DataFileCustomers, WebSite.CustomersIn(getCustomers));
         }
 
         [Fact]
@@ -30,8 +44,11 @@ namespace DomainDataSourceExample.Tests
             using (WebClient client = new WebClient())
             {
                 Assert.Contains("ClientBin/DomainDataSourceExample.xap", client.DownloadString(site.Address + "DomainDataSourceExampleTestPage.html"));
-                WebException missing = Assert.Throws<WebException>(() => client.DownloadString(site.Address + "GetCustomers"));
-                Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)missing.Response).StatusCode);
+                foreach (string path in new[] { "GetCustomers", "App_Data/Customers.xml", "DomainDataSourceExample.Web.exe" })
+                {
+                    WebException missing = Assert.Throws<WebException>(() => client.DownloadString(site.Address + path));
+                    Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)missing.Response).StatusCode);
+                }
             }
         }
 

@@ -23,7 +23,8 @@ namespace DomainDataSourceExample.Tests
             Address = "http://localhost:" + ((IPEndPoint)freePort.LocalEndpoint).Port + "/";
             freePort.Stop();
             string folder = AppDomain.CurrentDomain.BaseDirectory.Replace(Path.Combine("tests", "DomainDataSourceExample.Tests"), Path.Combine("src", "DomainDataSourceExample.Web"));
-            DataFileCustomers = CustomersIn(Path.Combine(folder, "App_Data", "Customers.xml"));
+            DataFile = Path.Combine(folder, "App_Data", "Customers.xml");
+            DataFileCustomers = CustomersIn(DataFile);
             process = Process.Start(new ProcessStartInfo("mono", "DomainDataSourceExample.Web.exe " + Address)
             {
                 WorkingDirectory = folder,
@@ -35,6 +36,8 @@ namespace DomainDataSourceExample.Tests
         }
 
         public string Address { get; }
+
+        public string DataFile { get; }
 
         public string[] DataFileCustomers { get; }
 
