@@ -1,6 +1,3 @@
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.ServiceModel.DomainServices.Client.ApplicationServices;
 
 namespace DomainDataSourceExample
